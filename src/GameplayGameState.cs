@@ -1,0 +1,83 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Round play: sets ten obstacles, waits for the cylinder to come back near its start angle, then
+/// scores and votes.
+/// </summary>
+public class GameplayGameState : GameState
+{
+    float timeToChange;
+    float _baseAngle;
+
+    int _amount = 10;
+
+    public GameplayGameState()
+        : base()
+    {
+        this.stateName = GameStateName.GAMEPLAYSTATE;
+        this.timeToChange = 10;
+    }
+
+    public override void StartState()
+    {
+        GameStateManager.Instance.ActivateUI(true, 2);
+        GameStateManager.Instance.voiceBehaviour.OnWhatDoWeDoNow();
+
+        // ObstacleGenerator sees the count change in its Update and rebuilds the obstacles.
+        ObstacleGenerator.Instance.obstacleCount = _amount;
+
+        // Capped at 349 so the ten degree window in IsOver stays below 360.
+        _baseAngle = Mathf.Min(CylinderMovement.Instance.angle, 349);
+
+        ObstacleCollision.Instance.Clear();
+    }
+
+    bool IsOver()
+    {
+        float angle = CylinderMovement.Instance.angle;
+
+        // Ends when the angle is in the ten degrees after the base; starting at 100, any angle
+        // between 100 and 110.
+        return angle > _baseAngle && angle < _baseAngle + 10;
+    }
+
+    public override void UpdateState()
+    {
+        timeToChange -= Time.deltaTime;
+
+        if (IsOver() && !GameStateManager.Instance.gameObject.GetComponent<AudioSource>().isPlaying)
+        {
+            GameStateManager.Instance.CreateGameState(GameStateName.VOTESTATE);
+            GameStateManager.Instance.ActivateUI(false, 2);
+
+            // Zero count makes the generator destroy the obstacles, but it also sets the divisor
+            // below to 1.
+            ObstacleGenerator.Instance.obstacleCount = 0;
+
+            CalculateScore();
+        }
+    }
+
+    void CalculateScore()
+    {
+        // Integer division: 2 stars of 4 gives 0, so only full collection yields a nonzero ratio.
+        var playFieldScoreRatio = ObstacleCollision.Instance.Collectibles / Math.Max(ObstacleGenerator.Instance.collectibleCount, 1);
+        var ratio = ObstacleCollision.Instance.Collisions / Math.Max(ObstacleGenerator.Instance.obstacleCount, 1);
+        // Four stars give 200 points per player at full ratio.
+        var scorePerCopy = ObstacleGenerator.Instance.collectibleCount * 50;
+
+        for (int i = 0; i < 4; i++)
+        {
+			var scoreToIncrement = (uint)(playFieldScoreRatio * scorePerCopy);
+
+            // Requires POSSESSED_PLAYER, set in PossessionGameState before gameplay starts.
+            if (GameStateManager.Instance.interStateDictionary["POSSESSED_PLAYER"] == i)
+            {
+                scoreToIncrement += (uint)(ratio * scorePerCopy * 2);
+            }
+
+            ScoreManager.Instance.IncrementScore((XInputDotNetPure.PlayerIndex)i, scoreToIncrement);
+        }
+    }
+}

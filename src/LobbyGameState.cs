@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class LobbyGameState : GameState {
+    public LobbyGameState()
+    {
+        this.stateName = GameStateName.LOBBYSTATE;
+    }
+}

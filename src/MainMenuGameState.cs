@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MainMenuGameState : GameState
+{
+    public MainMenuGameState()
+    {
+        this.stateName = GameStateName.MAINMENUSTATE;
+    }
+}

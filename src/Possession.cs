@@ -1,0 +1,54 @@
+using UnityEngine;
+using XInputDotNetPure; // Required in C#
+
+/// <summary>
+/// Every Interval seconds rumbles a random pad for Duration seconds while Active.
+/// </summary>
+public class Possession : MonoBehaviour
+{
+    public bool Active;
+    public float Interval;
+    public float Duration;
+
+    float _info;
+    float _time;
+
+    PlayerIndex _current;
+
+    void Start()
+    {
+        _time = Interval;
+        _info = Duration;
+    }
+
+    void Update()
+    {
+        if (Active)
+        {
+            _time -= Time.deltaTime;
+            _info -= Time.deltaTime;
+
+            if (_info <= 0)
+                GamePad.SetVibration(_current, 0, 0);
+
+            if (_time <= 0)
+            {
+                // Random.value may equal 1, which would give index 4.
+                _current = (PlayerIndex)(int)(Random.value * 4);
+
+                Debug.Log(_current);
+
+                GamePad.SetVibration(_current, 0, 0.25f);
+
+                _info = Duration;
+                _time = Interval;
+            }
+        }
+        else
+        {
+            // While inactive, all four pads are stopped every frame.
+            for (int i = 0; i < 4; i++)
+                GamePad.SetVibration((PlayerIndex)i, 0, 0);
+        }
+    }
+}

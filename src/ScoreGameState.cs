@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ScoreGameState : GameState
+{
+    public ScoreGameState()
+    {
+        this.stateName = GameStateName.SCORESTATE;
+    }
+}
