@@ -51,19 +51,19 @@ public class GameplayGameState : GameState
             GameStateManager.Instance.CreateGameState(GameStateName.VOTESTATE);
             GameStateManager.Instance.ActivateUI(false, 2);
 
-            // Zero count makes the generator destroy the obstacles, but it also sets the divisor
-            // below to 1.
-            ObstacleGenerator.Instance.obstacleCount = 0;
-
+            // Scored while the count still holds the round's obstacles, then a zero count makes the
+            // generator destroy them.
             CalculateScore();
+
+            ObstacleGenerator.Instance.obstacleCount = 0;
         }
     }
 
     void CalculateScore()
     {
-        // Integer division: 2 stars of 4 gives 0, so only full collection yields a nonzero ratio.
-        var playFieldScoreRatio = ObstacleCollision.Instance.Collectibles / Math.Max(ObstacleGenerator.Instance.collectibleCount, 1);
-        var ratio = ObstacleCollision.Instance.Collisions / Math.Max(ObstacleGenerator.Instance.obstacleCount, 1);
+        // Fractions: 2 stars of 4 give 0.5, 3 hits of 10 obstacles give 0.3.
+        var playFieldScoreRatio = (float)ObstacleCollision.Instance.Collectibles / Math.Max(ObstacleGenerator.Instance.collectibleCount, 1);
+        var ratio = (float)ObstacleCollision.Instance.Collisions / Math.Max(ObstacleGenerator.Instance.obstacleCount, 1);
         // Four stars give 200 points per player at full ratio.
         var scorePerCopy = ObstacleGenerator.Instance.collectibleCount * 50;
 

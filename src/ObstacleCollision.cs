@@ -66,7 +66,7 @@ public class ObstacleCollision : MonoBehaviour {
     /// </summary>
     void OnTriggerExit(Collider other)
     {
-        Debug.Log("OnTriggerEnter");
+        Debug.Log("OnTriggerExit");
         var mesh = other.GetComponentInChildren<MeshRenderer>();
         mesh.materials[0].color = Color.white;
     }

@@ -19,7 +19,7 @@ public class ScoreUpdateBehaviour : MonoBehaviour
 	private uint[] beforeScores = new uint[4];
 	private uint[] afterScores = new uint[4];
 
-	void Start ()
+	void OnEnable ()
 	{
 
 		// Snapshot the displayed scores before the refresh so each player's gain can be shown as a
