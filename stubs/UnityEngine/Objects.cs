@@ -20,6 +20,11 @@ namespace UnityEngine
             return copy;
         }
 
+        public static T FindObjectOfType<T>() where T : Component
+        {
+            return Engine.objects.SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+        }
+
         public static void Destroy(Object obj)
         {
             if (obj is GameObject gameObject && gameObject.inScene)
@@ -142,6 +147,10 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
 
         public Vector3 localScale = new Vector3(1, 1, 1);
+
+        public int childCount => children.Count;
+
+        public Transform GetChild(int index) => children[index];
 
         public Vector3 position
         {
