@@ -57,12 +57,10 @@ public static class Game
 
     public static PlayerIndex Pad(int pad) => pad >= 1 && pad <= 4 ? (PlayerIndex)(pad - 1) : throw new System.ArgumentException("no pad " + pad);
 
-    /// <summary>Each player's score: the display score plus its difference.</summary>
-    public static string Scores()
-    {
-        var scores = ScoreManager.Instance;
-        return string.Join(" ", Enumerable.Range(0, 4).Select(i => scores.GetDisplayScore((PlayerIndex)i) + scores.GetScoreDifference((PlayerIndex)i)));
-    }
+    /// <summary>A player's score: the display score plus its difference.</summary>
+    public static uint Score(PlayerIndex player) => ScoreManager.Instance.GetDisplayScore(player) + ScoreManager.Instance.GetScoreDifference(player);
+
+    public static string Scores() => string.Join(" ", Enumerable.Range(0, 4).Select(i => Score((PlayerIndex)i)));
 
     public static void BuildMainMenu()
     {

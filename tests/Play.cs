@@ -21,7 +21,7 @@ public abstract class Play
 
     protected static int Possessed => Manager.interStateDictionary["POSSESSED_PLAYER"];
 
-    protected static uint Score(int player) => ScoreManager.Instance.GetDisplayScore((PlayerIndex)player) + ScoreManager.Instance.GetScoreDifference((PlayerIndex)player);
+    protected static uint Score(int player) => Game.Score((PlayerIndex)player);
 
     /// <summary>Loads GameLoop and pages through the tutorial, which starts the game.</summary>
     protected static void StartGame()
