@@ -27,7 +27,7 @@ namespace UnityEngine
             Time.now += deltaTime;
             foreach (var behaviour in Components<MonoBehaviour>().Where(b => !b.started))
             {
-                if (!Live(behaviour) || behaviour.started) continue;
+                if (!Live(behaviour)) continue;
                 behaviour.started = true;
                 Send(behaviour, "Start");
             }
@@ -78,9 +78,10 @@ namespace UnityEngine
             foreach (var body in Components<Rigidbody>().Where(Live))
             {
                 var mine = body.GetComponent<Collider>();
+                if (mine == null) continue;
                 foreach (var other in colliders)
                 {
-                    if (mine == null || other == mine || !Live(mine) || !Live(other)) continue;
+                    if (other == mine || !Live(mine) || !Live(other)) continue;
                     var near = (mine.transform.position - other.transform.position).magnitude < mine.radius + other.radius;
                     if (near && touching.Add((mine, other))) Touch("OnTriggerEnter", mine, other);
                     else if (!near && touching.Remove((mine, other))) Touch("OnTriggerExit", mine, other);
