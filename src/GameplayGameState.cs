@@ -27,8 +27,7 @@ public class GameplayGameState : GameState
         // ObstacleGenerator sees the count change in its Update and rebuilds the obstacles.
         ObstacleGenerator.Instance.obstacleCount = _amount;
 
-        // Capped at 349 so the ten degree window in IsOver stays below 360.
-        _baseAngle = Mathf.Min(CylinderMovement.Instance.angle, 349);
+        _baseAngle = CylinderMovement.Instance.angle;
 
         ObstacleCollision.Instance.Clear();
     }
@@ -38,8 +37,8 @@ public class GameplayGameState : GameState
         float angle = CylinderMovement.Instance.angle;
 
         // Ends when the angle is in the ten degrees after the base; starting at 100, any angle
-        // between 100 and 110.
-        return angle > _baseAngle && angle < _baseAngle + 10;
+        // between 100 and 110, and starting at 355, past 355 or below 5.
+        return angle > _baseAngle && angle < _baseAngle + 10 || angle < _baseAngle - 350;
     }
 
     public override void UpdateState()
