@@ -33,8 +33,8 @@ public class Possession : MonoBehaviour
 
             if (_time <= 0)
             {
-                // Random.value may equal 1, which would give index 4.
-                _current = (PlayerIndex)(int)(Random.value * 4);
+                // Upper bound excluded, so 0 to 3.
+                _current = (PlayerIndex)Random.Range(0, 4);
 
                 Debug.Log(_current);
 
