@@ -54,7 +54,7 @@ public class MainMenuBehaviour : MonoBehaviour
         }
 
         //Quand on appui sur enter
-        if (Input.GetKey(KeyCode.Return))
+        if (Input.GetKeyDown(KeyCode.Return))
         {
             //on exécute le code associé au bouton sélectionné (en haut)
             switch (selectedOption)

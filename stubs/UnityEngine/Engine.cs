@@ -47,6 +47,7 @@ namespace UnityEngine
                 body.transform.position += body.velocity * deltaTime;
             }
             Triggers();
+            Input.pressed.Clear();
             Input.released.Clear();
             if (pendingLevel != null) Load();
         }
@@ -129,17 +130,23 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
         internal static readonly HashSet<KeyCode> released = new HashSet<KeyCode>();
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
+
+        public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
 
         public static bool GetKeyUp(KeyCode key) => released.Contains(key);
 
         /// <summary>No input axis is mapped here: the pads are read through XInputDotNetPure.</summary>
         public static float GetAxis(string axisName) => 0;
 
-        /// <summary>The host holds a key down.</summary>
-        public static void Press(KeyCode key) => held.Add(key);
+        /// <summary>The host holds a key down: GetKeyDown holds for the next frame.</summary>
+        public static void Press(KeyCode key)
+        {
+            if (held.Add(key)) pressed.Add(key);
+        }
 
         /// <summary>The host lets a key go: GetKeyUp holds for the next frame.</summary>
         public static void Release(KeyCode key)
