@@ -78,44 +78,34 @@ public class GameStateManager : MonoBehaviour
         switch (stateName)
         {
             case GameStateName.CONTROLSTATE:
-                ControlsGameState cGS = new ControlsGameState();
-                currentGameState = cGS;
+                currentGameState = new ControlsGameState();
                 break;
             case GameStateName.GAMEENDSTATE:
-                GameEndGameState geGS = new GameEndGameState();
-                currentGameState = geGS;
+                currentGameState = new GameEndGameState();
                 break;
             case GameStateName.GAMEPLAYSTATE:
-                GameplayGameState gpGS = new GameplayGameState();
-                currentGameState = gpGS;
+                currentGameState = new GameplayGameState();
                 break;
             case GameStateName.GAMESTARTSTATE:
-                GameStartGameState gsGS = new GameStartGameState();
-                currentGameState = gsGS;
+                currentGameState = new GameStartGameState();
                 break;
             case GameStateName.LOBBYSTATE:
-                LobbyGameState lGS = new LobbyGameState();
-                currentGameState = lGS;
+                currentGameState = new LobbyGameState();
                 break;
             case GameStateName.MAINMENUSTATE:
-                MainMenuGameState mmGS = new MainMenuGameState();
-                currentGameState = mmGS;
+                currentGameState = new MainMenuGameState();
                 break;
             case GameStateName.POSSESSIONSTATE:
-                PossessionGameState poGS = new PossessionGameState();
-                currentGameState = poGS;
+                currentGameState = new PossessionGameState();
                 break;
             case GameStateName.RESULTSSTATE:
-                ResultsGameState reGS = new ResultsGameState();
-                currentGameState = reGS;
+                currentGameState = new ResultsGameState();
                 break;
             case GameStateName.SCORESTATE:
-                ScoreGameState sGS = new ScoreGameState();
-                currentGameState = sGS;
+                currentGameState = new ScoreGameState();
                 break;
             case GameStateName.VOTESTATE:
-                VoteGameState vGS = new VoteGameState();
-                currentGameState = vGS;
+                currentGameState = new VoteGameState();
                 break;
             default:
                 return;
