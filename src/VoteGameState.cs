@@ -82,8 +82,8 @@ public class VoteGameState : GameState
     private void VerifyVotes()
     {
         // Collision counts are read here before the next round calls Clear.
-        uint jus = (uint)ObstacleCollision.Instance.Collectibles;
-        uint poss = (uint)ObstacleCollision.Instance.Collisions;
+        uint collectibles = (uint)ObstacleCollision.Instance.Collectibles;
+        uint collisions = (uint)ObstacleCollision.Instance.Collisions;
 
         PlayerIndex possessedPlayer = (PlayerIndex)(GameStateManager.Instance.interStateDictionary["POSSESSED_PLAYER"]);
 
@@ -99,14 +99,13 @@ public class VoteGameState : GameState
                     // star collected.
                     var diff = scoreManager.GetScoreDifference((PlayerIndex)i);
 
-                    GameStateManager.Instance.scoreManager.IncrementScore((PlayerIndex)i, diff + jus * 50);
+                    GameStateManager.Instance.scoreManager.IncrementScore((PlayerIndex)i, diff + collectibles * 50);
                 }
             }
             else
             {
-                ScoreManager scoreManager = GameStateManager.Instance.scoreManager;
                 // Possessed player gets 50 per collision whatever the votes, e.g. 3 hits give 150.
-                GameStateManager.Instance.scoreManager.IncrementScore((PlayerIndex)i, poss * 50);
+                GameStateManager.Instance.scoreManager.IncrementScore((PlayerIndex)i, collisions * 50);
             }
         }
     }
