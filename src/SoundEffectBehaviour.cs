@@ -3,7 +3,7 @@ using UnityEngine;
 public class SoundEffectBehaviour : MonoBehaviour 
 {
 	
-	private AudioClip EefectClipToPlayAfterDelay;
+	private AudioClip effectClipToPlayAfterDelay;
 	private float delayClipRemainingTime ;
 	
 	public AudioClip clocher1EffectClip ;
@@ -33,8 +33,8 @@ public class SoundEffectBehaviour : MonoBehaviour
 			
 			if(delayClipRemainingTime <= 0f) // Lorsque le délai du son à répété est passé, on le lance
 			{
-				audio.PlayOneShot(EefectClipToPlayAfterDelay);
-				EefectClipToPlayAfterDelay = null;
+				audio.PlayOneShot(effectClipToPlayAfterDelay);
+				effectClipToPlayAfterDelay = null;
 				delayClipRemainingTime = 0f;
 			}
 		}

@@ -60,7 +60,7 @@ public class UISoundBehaviour : MonoBehaviour
 	public void OnReady(){
 		audio.PlayOneShot(readyUIClip) ;
 	}
-	public void OnrollStart(){
+	public void OnRollStart(){
 		audio.PlayOneShot(rollStartUIClip);
 		// The loop clip is queued to start 1.205 seconds after the roll start, as a one-shot
 		// rather than a looping clip.

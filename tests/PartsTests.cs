@@ -53,7 +53,7 @@ public class PartsTests : Play
         sounds.rollStartUIClip = new AudioClip { name = "rollStart", length = 0.5f };
         sounds.rollLoopUIClip = new AudioClip { name = "rollLoop", length = 0.5f };
         Game.Frame();
-        sounds.OnrollStart();
+        sounds.OnRollStart();
         Assert.InRange(SecondsUntil("UISound plays rollLoop"), 1.2f, 1.25f);
 
         GameStateManager.Instance.voiceBehaviour.OnWhatDoWeDoNow();
