@@ -20,7 +20,7 @@ public class ObstacleGenerator : MonoBehaviour
     public GameObject steeple;
     public GameObject star;
 
-    float obstacleCountTemp;
+    float builtObstacleCount;
 
     public static ObstacleGenerator Instance { get; private set; }
 
@@ -29,7 +29,7 @@ public class ObstacleGenerator : MonoBehaviour
     {
         ObstacleGenerator.Instance = this;
 
-        obstacleCountTemp = obstacleCount;
+        builtObstacleCount = obstacleCount;
         // With 10 obstacles the step is 36 degrees; a zero count makes this infinite but the loop
         // then runs zero times.
         float angle = 360 * Mathf.Deg2Rad / obstacleCount;
@@ -88,8 +88,8 @@ public class ObstacleGenerator : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Start resets obstacleCountTemp, so a change rebuilds exactly once.
-        if (obstacleCountTemp != obstacleCount)
+        // Start resets builtObstacleCount, so a change rebuilds exactly once.
+        if (builtObstacleCount != obstacleCount)
         {
             foreach (GameObject g in obstacles)
             {

@@ -10,7 +10,7 @@ public class Possession : MonoBehaviour
     public float Interval;
     public float Duration;
 
-    float _info;
+    float _durationLeft;
     float _time;
 
     PlayerIndex _current;
@@ -18,7 +18,7 @@ public class Possession : MonoBehaviour
     void Start()
     {
         _time = Interval;
-        _info = Duration;
+        _durationLeft = Duration;
     }
 
     void Update()
@@ -26,9 +26,9 @@ public class Possession : MonoBehaviour
         if (Active)
         {
             _time -= Time.deltaTime;
-            _info -= Time.deltaTime;
+            _durationLeft -= Time.deltaTime;
 
-            if (_info <= 0)
+            if (_durationLeft <= 0)
                 GamePad.SetVibration(_current, 0, 0);
 
             if (_time <= 0)
@@ -40,7 +40,7 @@ public class Possession : MonoBehaviour
 
                 GamePad.SetVibration(_current, 0, 0.25f);
 
-                _info = Duration;
+                _durationLeft = Duration;
                 _time = Interval;
             }
         }

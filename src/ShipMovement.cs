@@ -9,7 +9,7 @@ public class ShipMovement : MonoBehaviour
 	private Vector3 _pos;
 
 	private Vector3 _angle;
-	private float _tang;
+	private float _yaw;
 
 	private GamePadState[] _oldstate = new GamePadState[4];
 
@@ -31,7 +31,7 @@ public class ShipMovement : MonoBehaviour
 		for (var i = PlayerIndex.One; i <= PlayerIndex.Four; i++) {
 			_oldstate [(int)i] = GamePad.GetState (i);
 		}
-		_tang = 0;
+		_yaw = 0;
 
 		_animator = GetComponent<Animator>();
 	}
@@ -159,19 +159,19 @@ public class ShipMovement : MonoBehaviour
 		// Yaw eases one degree per frame toward ±MaxAngle while pushing, and back toward zero when
 		// idle, so the rate depends on frame rate.
 		if (impact > 0) {
-			_tang = Mathf.Min (_tang + 1, MaxAngle);
+			_yaw = Mathf.Min (_yaw + 1, MaxAngle);
 		} else if (impact < 0) {
-			_tang = Mathf.Max (_tang - 1, -MaxAngle);
-		} else if (_tang > 0) {
-			_tang -= 1;
-		} else if (_tang < 0) {
-			_tang += 1;
+			_yaw = Mathf.Max (_yaw - 1, -MaxAngle);
+		} else if (_yaw > 0) {
+			_yaw -= 1;
+		} else if (_yaw < 0) {
+			_yaw += 1;
 		}
 
 		// Banking
 		_animator.SetFloat("Banking", impact);
 		// Yaw is applied on top of the starting angle, never accumulated on the current rotation.
-		transform.rotation = Quaternion.Euler (_angle + new Vector3 (0, _tang, 0));
+		transform.rotation = Quaternion.Euler (_angle + new Vector3 (0, _yaw, 0));
 
 	}
 }
